@@ -46,8 +46,7 @@ public class LevelOutcomeModel
                 {
                     string playerIdStr = current["playerId"];
                     int result = -1;
-                    // An unparsable playerId gives 0, not -1.
-                    int.TryParse(playerIdStr, out result);
+                    if (!int.TryParse(playerIdStr, out result)) return -1;
                     if (UserModel.me.gameState.purchasedPlayers.Find(x => x.playerId == result) != null) {
                         return -1;
                      }

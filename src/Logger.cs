@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Diagnostics;
 using System;
+using Debug = UnityEngine.Debug;
 using Fabric;
 using Fabric.Crashlytics;
 

@@ -14,6 +14,10 @@ public class Sponsorship
         try {
             if (spon != null)
             {
+                SpriteRenderer r = GameObject.Find(placement).GetComponent<SpriteRenderer>();
+                r.sprite = Resources.Load<Sprite>("Sponsors/Sponsor" + spon.img);
+                r.color = new Color(r.color.r, r.color.g, r.color.b, 0f);
+                FabTween.imgAlpha(r, 1f, fadeIn);
             }
         }
         catch (Exception ex)

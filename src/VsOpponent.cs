@@ -5,16 +5,12 @@ using RSG;
 /// <summary>
 /// Computer opponent for the current match: roster, gear, trophies and the rematch decision.
 /// </summary>
-public class VsOpponent
+public class VsOpponent : VsLevelPlayer
 {
     public static VsOpponent current;
-    public string name;
-    public string imageUrl;
     public List<Gear> gear;
     public List<PlayerModel> players;
-    public AICaptain captain = new AICaptain();
     private RSG.Promise<bool> rematch = new RSG.Promise<bool>();
-    public int trophies;
     private float rematchCalib;
     public float skill;
     private int nextPlayer;

@@ -1,0 +1,4 @@
+public class AIPersonality {
+	public float maxDeviation, maxPowerDeviation, rematchChance;
+	public int battleEnergy, currentBattleEnergy;
+}

@@ -1,0 +1,5 @@
+public class AIPlayerImpl {
+	public AIPlayerImpl Clone() {
+		return (AIPlayerImpl)MemberwiseClone();
+	}
+}

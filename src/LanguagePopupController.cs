@@ -1,0 +1,11 @@
+using System;
+
+public class LanguagePopupController : Popup {
+	public const string Name = "LanguagePopup";
+	public static LanguagePopupController i;
+	public Action localeSelected;
+
+	void Awake() {
+		i = this;
+	}
+}

@@ -1,0 +1,4 @@
+public class LevelModel {
+	public int number;
+	public bool isExposed, isExposing;
+}

@@ -1,0 +1,5 @@
+public class MonetizationV2Model {
+	public float onRetryInterstitial;
+	public float transitionInterstitial;
+	public float unlimEnergy24;
+}

@@ -1,0 +1,3 @@
+public class NoLivesPopupController : Popup {
+	public const string Name = "NoLivesPopup";
+}

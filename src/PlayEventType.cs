@@ -1,0 +1,5 @@
+public enum PlayEventType {
+	playerHitBall,
+	playerShot,
+	goal
+}

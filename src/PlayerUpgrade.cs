@@ -1,0 +1,3 @@
+public class PlayerUpgrade {
+	public int power;
+}

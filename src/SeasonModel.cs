@@ -1,0 +1,3 @@
+public class SeasonModel {
+	public int fromLevel;
+}

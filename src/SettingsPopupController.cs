@@ -1,0 +1,3 @@
+public class SettingsPopupController : Popup {
+	public const string Name = "SettingsPopup";
+}

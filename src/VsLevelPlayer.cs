@@ -1,0 +1,6 @@
+public class VsLevelPlayer {
+	public string name;
+	public string imageUrl;
+	public int trophies;
+	public AICaptain captain = new AICaptain();
+}

@@ -1,0 +1,33 @@
+// Stand-in for the game's server: answers at once from server.json and keeps every request.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using RSG;
+
+public class GameServer {
+	public static List<(string path, string body)> requests = new List<(string path, string body)>();
+	static string state = Read("state");
+
+	static string Read(string key) {
+		using (var doc = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "server.json")))) {
+			return doc.RootElement.GetProperty(key).GetRawText();
+		}
+	}
+
+	public static Promise<string> Request(string path, string body = null) {
+		requests.Add((path, body));
+		var answer = "{}";
+		if (path == "gear") answer = Read("gear");
+		else if (path == "state" && body == null) answer = state;
+		else if (path == "state") state = body;
+		var p = new Promise<string>();
+		p.Resolve(answer);
+		return p;
+	}
+
+	internal static void Reset() {
+		requests.Clear();
+		state = Read("state");
+	}
+}
