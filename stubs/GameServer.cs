@@ -7,18 +7,13 @@ using RSG;
 
 public class GameServer {
 	public static List<(string path, string body)> requests = new List<(string path, string body)>();
-	static string state = Read("state");
-
-	static string Read(string key) {
-		using (var doc = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "server.json")))) {
-			return doc.RootElement.GetProperty(key).GetRawText();
-		}
-	}
+	static readonly JsonElement data = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "server.json"))).RootElement;
+	static string state = data.GetProperty("state").GetRawText();
 
 	public static Promise<string> Request(string path, string body = null) {
 		requests.Add((path, body));
 		var answer = "{}";
-		if (path == "gear") answer = Read("gear");
+		if (path == "gear") answer = data.GetProperty("gear").GetRawText();
 		else if (path == "state" && body == null) answer = state;
 		else if (path == "state") state = body;
 		var p = new Promise<string>();
@@ -28,6 +23,6 @@ public class GameServer {
 
 	internal static void Reset() {
 		requests.Clear();
-		state = Read("state");
+		state = data.GetProperty("state").GetRawText();
 	}
 }

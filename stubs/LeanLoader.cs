@@ -1,6 +1,5 @@
 // Stand-in for LeanLoader (image loader): fetches the url over HTTP and hands back a Texture2D of the PNG's size.
 using System;
-using System.Buffers.Binary;
 using System.Net.Http;
 using UnityEngine;
 
@@ -19,8 +18,7 @@ public class LeanLoader {
 	public static void load(string url, LLOptions options) {
 		Texture2D tex;
 		try {
-			var b = http.GetByteArrayAsync(url).Result;
-			tex = new Texture2D(BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(20)));
+			tex = Texture2D.FromPng(http.GetByteArrayAsync(url).Result);
 		} catch (Exception e) {
 			Debug.LogError("LeanLoader " + url + ": " + e.GetBaseException().Message);
 			return;

@@ -2,7 +2,5 @@
 namespace UnityEngine.UI {
 	public class Image : MonoBehaviour {
 		public float fillAmount = 1;
-		public Sprite sprite;
-		public Color color = Color.white;
 	}
 }

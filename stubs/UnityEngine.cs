@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): a plain host that lets the game's scripts run on .NET; not a rebuild.
 using System;
+using System.Buffers.Binary;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -215,9 +216,6 @@ namespace UnityEngine {
 			Host.Advance(c);
 			return c;
 		}
-		public void StopAllCoroutines() {
-			foreach (var c in Host.running.Where(c => c.owner == this).ToList()) Host.Stop(c);
-		}
 	}
 
 	public class Coroutine {
@@ -262,12 +260,10 @@ namespace UnityEngine {
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero => new Vector2(0, 0);
-		public static Vector2 one => new Vector2(1, 1);
 		public float magnitude => MathF.Sqrt(x * x + y * y);
 		public Vector2 normalized => magnitude > 1e-5f ? this / magnitude : zero;
 		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-		public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
 		public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
 		public static Vector2 operator *(float d, Vector2 a) => a * d;
 		public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
@@ -284,14 +280,12 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
 		public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 operator *(float d, Vector3 a) => a * d;
 		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
@@ -306,15 +300,6 @@ namespace UnityEngine {
 	public struct Vector4 {
 		public float x, y, z, w;
 		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-		public static Vector4 zero => new Vector4(0, 0, 0, 0);
-		public static Vector4 one => new Vector4(1, 1, 1, 1);
-		public float magnitude => MathF.Sqrt(x * x + y * y + z * z + w * w);
-		public Vector4 normalized => magnitude > 1e-5f ? this / magnitude : zero;
-		public static Vector4 operator +(Vector4 a, Vector4 b) => new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w);
-		public static Vector4 operator -(Vector4 a, Vector4 b) => new Vector4(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w);
-		public static Vector4 operator *(Vector4 a, float d) => new Vector4(a.x * d, a.y * d, a.z * d, a.w * d);
-		public static Vector4 operator *(float d, Vector4 a) => a * d;
-		public static Vector4 operator /(Vector4 a, float d) => new Vector4(a.x / d, a.y / d, a.z / d, a.w / d);
 	}
 
 	[Serializable]
@@ -335,7 +320,6 @@ namespace UnityEngine {
 		public static Color white => new Color(1, 1, 1);
 		public static Color black => new Color(0, 0, 0);
 		public static Color cyan => new Color(0, 1, 1);
-		public static Color clear => new Color(0, 0, 0, 0);
 		public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
 	}
 
@@ -364,7 +348,6 @@ namespace UnityEngine {
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Clamp01(float v) => Clamp(v, 0, 1);
 		public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
-		public static float Abs(float f) => MathF.Abs(f);
 		public static float Sin(float f) => MathF.Sin(f);
 	}
 
@@ -422,6 +405,7 @@ namespace UnityEngine {
 	public class Texture2D : Object {
 		public int width, height;
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		internal static Texture2D FromPng(byte[] b) => new Texture2D(BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(20)));
 	}
 
 	public class Sprite : Object {
@@ -453,9 +437,9 @@ namespace UnityEngine {
 			var n = Path.GetFileName(path);
 			if (typeof(T) == typeof(TextAsset)) foreach (var x in new[] { ".json", ".txt" }) if (File.Exists(f + x)) return new TextAsset(File.ReadAllText(f + x)) { name = n } as T;
 			if (typeof(T) == typeof(Sprite) && File.Exists(f + ".png")) {
-				var b = File.ReadAllBytes(f + ".png");
-				int w = b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], h = b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23];
-				return Sprite.Create(new Texture2D(w, h) { name = n }, new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f)) as T;
+				var tex = Texture2D.FromPng(File.ReadAllBytes(f + ".png"));
+				tex.name = n;
+				return Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f)) as T;
 			}
 			if (typeof(T) == typeof(AudioClip)) return new AudioClip { name = path } as T;
 			return null;
