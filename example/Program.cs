@@ -17,6 +17,10 @@ screen.goBtn.SimulateClick();
 Host.Run(1.5f);
 print("after Rematch");
 Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
+var match = SceneBuilder.VsLevel();
+Host.Step(1 / 60f);
+foreach (var panel in new[] { match.homePanel, match.awayPanel })
+	Console.WriteLine($"panel: {panel.uname.text}, trophies {panel.trophies.text}" + (panel.energy != null ? $", energy {panel.energy.cells.dimensions.x} of 100" : ""));
 Console.WriteLine("server requests: " + string.Join(", ", GameServer.requests.ConvertAll(r => r.path)));
 Console.WriteLine("analytics: " + string.Join("; ", GameAnalyticsSDK.GameAnalytics.events));
 
@@ -59,12 +63,23 @@ public static class SceneBuilder {
 		Open(Build<Main>("Main"));
 	}
 
+	// The objects of a match scene: its controller with the two side panels (only the opponent's has an
+	// energy meter, 100 wide), three away players and the two goals.
+	public static VsLevelCtrl VsLevel() {
+		var level = Build<VsLevelCtrl>("VsLevel");
+		level.homePanel.energy = null;
+		level.awayPanel.energy.cells.dimensions = new Vector2(100, 10);
+		level.awayPlayers = new List<VsPlayer>();
+		for (int n = 1; n <= 3; n++) level.awayPlayers.Add(Open(Build<VsPlayer>("Player" + n)));
+		return Open(level);
+	}
+
 	// The objects of a finished match's result scene, the prefabs it asks for, and the match itself.
 	public static VsMatchResultCtrl VsResult(bool won) {
 		Boot();
 		Open(Build<Transition>("Transition")).gameObject.AddComponent<SpriteRenderer>();
 		Open(Build<PowerMeterController>("PowerMeter"));
-		var level = Open(Build<VsLevelCtrl>("VsLevel"));
+		var level = VsLevel();
 		level.homeTeamGoals = won ? 3 : 1;
 		level.awayTeamGoals = 2;
 		Prefab<ConfettiShooters>("Confetti");
@@ -77,7 +92,6 @@ public static class SceneBuilder {
 		VsOpponent.current = new VsOpponent { name = "Rival", imageUrl = "Pictures/Rival", trophies = 30,
 			players = new List<PlayerModel> { new PlayerModel { playerId = 1, upgrades = new PlayerUpgrades() } },
 			gear = new List<Gear> { new Gear { id = 1 } } };
-		VsOpponent.current.Init();
 		VsOpponent.current.captain.personality.rematchChance = 1;
 		UserLocalState.Local.won1stMatch = UserLocalState.Local.played1stMatch = true;
 		VsMatchResultCtrl.homeTeamWon = won;

@@ -10,6 +10,7 @@ public class VsMatchTests {
 	static VsMatchResultCtrl S(bool won) {
 		var s = SceneBuilder.VsResult(won);
 		VsLevelCtrl.wasPaused = Nav.locked = false;
+		Gear.ApiGetGearItems();
 		GameServer.requests.Clear();
 		return s;
 	}
@@ -34,6 +35,9 @@ public class VsMatchTests {
 		Assert.Equal((1150, "VsLevel"), (g.chips, Scene()));
 		Assert.Equal("arena/win,state,arena/start", P());
 		Assert.Equal("Sink chips 100 vs StartArena_0001", GameAnalytics.events[2]);
+		SceneBuilder.VsLevel();
+		Host.Step(0.1f);
+		Assert.Equal(PromiseState.Pending, VsOpponent.current.Rematch(true).CurState);
 	}
 
 	[Fact]
@@ -175,18 +179,15 @@ public class VsMatchTests {
 		UserModel.me.gameState.locale = "he";
 		var img = new Sprite();
 		Host.AddAsset("Pictures/Rival", img);
-		var p = SceneBuilder.Open(SceneBuilder.Build<VsUserPanelCtrl>("Panel"));
+		VsOpponent.current = new VsOpponent { name = "Rival", imageUrl = "Pictures/Rival", trophies = 30, players = new List<PlayerModel>() };
+		var l = SceneBuilder.VsLevel();
+		var p = l.awayPanel;
 		p.energy.cells.dimensions = new Vector2(10, 2);
-		var o = new VsOpponent { name = "Rival", imageUrl = "Pictures/Rival", trophies = 30 };
-		o.captain.personality.battleEnergy = 4;
-		o.captain.personality.currentBattleEnergy = 1;
-		p.Init(o);
+		Host.Step(0.1f);
 		Assert.Same(img, p.userImage.userImage.sprite);
 		Assert.Equal(("laviR", "30", "0"), (p.uname.text, p.trophies.text, p.score.text));
-		Assert.Equal(new Vector2(2.5f, 2), p.energy.cells.dimensions);
-		UserModel.me.gameState.locale = "en";
-		p.energy = null;
-		p.Init(o);
-		Assert.Equal("Rival", p.uname.text);
+		Assert.Equal(new Vector2(6, 2), p.energy.cells.dimensions);
+		Assert.Equal(("reyalP", "20", "0"), (l.homePanel.uname.text, l.homePanel.trophies.text, l.homePanel.score.text));
+		Assert.Equal(l.awayPlayers, VsOpponent.current.captain.players.Select(x => x.player));
 	}
 }
