@@ -84,6 +84,10 @@ public class LeanTween {
 		foreach (var d in tweens.FindAll(d => d.hasGo && ReferenceEquals(d.go, go))) Drop(d);
 	}
 
+	public static bool isTweening(GameObject go) {
+		return tweens.Exists(d => d.hasGo && ReferenceEquals(d.go, go));
+	}
+
 	static void Drop(LTDescr d) {
 		d.dead = true;
 		tweens.Remove(d);

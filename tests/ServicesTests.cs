@@ -16,6 +16,8 @@ public class ServicesTests {
 	[Fact]
 	public void Ads() {
 		Host.Reset();
+		Application.isEditor = true;
+		Open(Build<Main>("Main"));
 		Assert.False(Rewarded.i.IsReady);
 		Boot();
 		Assert.True(Rewarded.i.IsReady);

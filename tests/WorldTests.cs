@@ -266,7 +266,14 @@ public class WorldTests {
 		Assert.Equal(new Vector3(2, 3, 1), GameObject.Find("WallHit").transform.position);
 		Host.Run(.5f);
 		Assert.Equal(.5f, g.color.a, 3);
-		Assert.Equal(0, Camera.main.transform.position.x, 3);
+		var cam = Camera.main.transform;
+		cam.position = new Vector3(2, 1, -10);
+		for (int n = 0; n < 2; n++) {
+			c.SendMessage("OnCollisionEnter2D", new Collision2D { contacts = new ContactPoint2D[0] });
+			Host.Step(1 / 60f);
+		}
+		Host.Run(.5f);
+		Assert.Equal(new Vector3(2, 1, -10), cam.position);
 	}
 
 	[Fact]
