@@ -25,7 +25,8 @@ public class BowShock : MonoBehaviour
     void Update () 
     {
         currentV = GetComponentInParent<Rigidbody2D>().velocity.magnitude;
-        // Bump amount is velocityFactor divided by speed: factor 2 at speed 4 gives 0.5.
-        rend.material.SetFloat("_BumpAmt", velocityFactor / currentV);
+        // Bump amount is velocityFactor divided by speed: factor 2 at speed 4 gives 0.5. At rest it
+        // keeps its last value.
+        if (currentV > 0) rend.material.SetFloat("_BumpAmt", velocityFactor / currentV);
     }
 } 

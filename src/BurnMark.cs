@@ -25,7 +25,7 @@ public class BurnMark : MonoBehaviour
 
         if(scaleY >0.5f)
         {
-            burn1.transform.localScale = new Vector3(1,-1,1);
+            burn2.transform.localScale = new Vector3(1,-1,1);
         }
     }
 }

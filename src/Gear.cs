@@ -14,7 +14,7 @@ public class Gear {
 		GameServer.Request("gear").Then(json => {
 			catalogue = JsonConvert.DeserializeObject<List<Gear>>(json);
 			p.Resolve(new List<Gear>(catalogue));
-		});
+		}, p.Reject);
 		return p;
 	}
 

@@ -15,7 +15,7 @@ public class GearTab : MonoBehaviour {
 
 	/// <summary>
 	/// Repeat calls resolve at once, without reloading; the item fetch happens only on the first
-	/// call.
+	/// call, or again after a failed one.
 	/// </summary>
 	public Promise Init() {
 		i = this;
@@ -37,6 +37,9 @@ public class GearTab : MonoBehaviour {
 			Additems(items);
 
 			p.Resolve();
+		}, e => {
+			inited = false;
+			p.Reject(e);
 		});
 
 

@@ -92,10 +92,9 @@ public class TimerOSD : MonoBehaviour
          if (linkedObj == null || linkedObj.activeSelf)
          { 
              objTime += Time.deltaTime;
-             // Fractional part scaled to hundredths, e.g. 2.347 gives centi 34.7, formatted with
-             // {1:00} as "35".
+             // Fractional part scaled to hundredths, e.g. 2.347 gives centi 34.7, shown as "34".
              centi = (objTime - (int)objTime) * 100;
-             label = string.Format("Time: {0}:{1:00}", (int)objTime, centi);
+             label = string.Format("Time: {0}:{1:00}", (int)objTime, (int)centi);
          }
      }
  }

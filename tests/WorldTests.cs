@@ -99,7 +99,10 @@ public class WorldTests {
 		Prefab<GearItemCtrl>("GearItem");
 		var g = Build<GearTab>("G");
 		g.itemsArea.AddComponent<FabVerticalLayout>().itemSize = 2;
-		Open(g).Init();
+		GameServer.down = true;
+		Assert.Equal(PromiseState.Rejected, Open(g).Init().CurState);
+		GameServer.down = false;
+		g.Init();
 		g.Init();
 		var items = g.scroller.contentContainer.GetComponentsInChildren<GearItemCtrl>();
 		Assert.Equal(new[] { "Ice Frame", "Power Frame", "Fire Frame", "Force Frame" }, System.Array.ConvertAll(items, i => i.title.text));
@@ -365,5 +368,10 @@ public class WorldTests {
 		SceneManager.LoadScene("X");
 		Assert.NotNull(GameObject.Find("D"));
 		Assert.Null(GameObject.Find("K"));
+		b = Open(Build<BowShock>("B"));
+		r = b.gameObject.AddComponent<MeshRenderer>();
+		b.gameObject.AddComponent<Rigidbody2D>();
+		Host.Step(.1f);
+		Assert.Equal(0, r.material.GetFloat("_BumpAmt"));
 	}
 }
