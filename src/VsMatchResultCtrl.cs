@@ -61,7 +61,7 @@ public class VsMatchResultCtrl : MonoBehaviour
         UserModel.me.IncChips(-arena.stakeChips);
         // The arena number is padded to four digits for the event id, e.g. arena 7 gives
         // "StartArena_0007".
-        An2.ResEv(GameAnalyticsSDK.GAResourceFlowType.Sink, "vs", "StartArena_" + arena.number.ToString().PadLeft(4, '0'), arena.stakeChips, "chips");
+        Analytics.ResourceEvent(GameAnalyticsSDK.GAResourceFlowType.Sink, "vs", "StartArena_" + arena.number.ToString().PadLeft(4, '0'), arena.stakeChips, "chips");
         Sounds.PlayBg("Crowd");
         // The one-second delay matches the one-second pile and counter tweens above, so they
         // finish before the level loads.
@@ -226,8 +226,8 @@ public class VsMatchResultCtrl : MonoBehaviour
                 UserModel.me.IncChips(arena.winChips);
                 UserModel.me.IncTrophies(arena.winTrophies);
 
-                An2.ResEv(GameAnalyticsSDK.GAResourceFlowType.Source, "vs", "WinArena_" + arena.number.ToString().PadLeft(4, '0'), arena.winChips, "chips");
-                An2.ResEv(GameAnalyticsSDK.GAResourceFlowType.Source, "vs", "WinArena_" + arena.number.ToString().PadLeft(4, '0'), arena.winTrophies, "trophies");
+                Analytics.ResourceEvent(GameAnalyticsSDK.GAResourceFlowType.Source, "vs", "WinArena_" + arena.number.ToString().PadLeft(4, '0'), arena.winChips, "chips");
+                Analytics.ResourceEvent(GameAnalyticsSDK.GAResourceFlowType.Source, "vs", "WinArena_" + arena.number.ToString().PadLeft(4, '0'), arena.winTrophies, "trophies");
 
                 Arena.ApiWinMatch(arena.number);
 
