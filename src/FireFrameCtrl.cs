@@ -14,12 +14,12 @@ public class FireFrameCtrl : GearFrame {
 		var baseLayer = FindBaseLayer();
 		var order = FindBaseLayerOrder();
 
-		var iScale = transform.localScale.x;
-		var jScale = transform.localScale.y;
+		var scaleX = transform.localScale.x;
+		var scaleY = transform.localScale.y;
 
 		var scale = GetComponentInParent<UserImageController>().baseSize / 90f;
 
-		transform.localScale = new Vector2(iScale * scale, jScale * scale);
+		transform.localScale = new Vector2(scaleX * scale, scaleY * scale);
 		// Divides the y offset by scale, which keeps the frame's final height roughly fixed as the
 		// parent scale grows.
 		frame.transform.localPosition = new Vector2(frame.transform.localPosition.x, frame.transform.localPosition.y / scale);

@@ -34,7 +34,7 @@ public class GearTab : MonoBehaviour {
 			// Ascending shopOrder; subtraction can overflow for extreme values.
 			items.Sort((i1, i2) => i1.shopOrder - i2.shopOrder);
 
-			Additems(items);
+			AddItems(items);
 
 			p.Resolve();
 		}, e => {
@@ -46,7 +46,7 @@ public class GearTab : MonoBehaviour {
 		return p;
 	}
 
-	void Additems(List<Gear> gearItems) {
+	void AddItems(List<Gear> gearItems) {
 		var vLayout = itemsArea.GetComponent<FabVerticalLayout>();
 
 		vLayout.Init().Then(() => {

@@ -69,12 +69,12 @@ public class VsMatchResultCtrl : MonoBehaviour
 
     }
 
-    void OutOfChips(int chips)
+    void OutOfChips(int stakeChips)
     {
         BuyChipsCtrl buyChipsPopup = Prefabs.GetPooled("BuyChips").GetComponent<BuyChipsCtrl>();
         // Asks only for the shortfall. With a stake of 500 and 320 chips it requests 180. Open
         // calls this only when chips are below the stake, so the amount is positive.
-        buyChipsPopup.Show("StartRematchArena" + arena.number, goBtn.gameObject, chips - UserModel.me.gameState.chips, () => { }, () => { });
+        buyChipsPopup.Show("StartRematchArena" + arena.number, goBtn.gameObject, stakeChips - UserModel.me.gameState.chips, () => { }, () => { });
     }
 
     void Open()
