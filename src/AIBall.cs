@@ -12,7 +12,6 @@ public class AIBall {
 
 	public Vector2 ShapeCastStart(float castRad, Vector3 direction) {
 		var ballCol = ball.GetComponent<CircleCollider2D>();
-		var normCast = ball.transform.position + (direction.normalized * (ballCol.radius + 1.1f));
-		return normCast;
+		return ball.transform.position + (direction.normalized * (ballCol.radius + 1.1f));
 	}
 }

@@ -25,10 +25,9 @@ public class AICaptain {
 		this.gear = gear;
 		if (gear != null) {
 			var r = new System.Random();
-			var shuffled = gear
+			this.gear = gear
 				.OrderBy(g => r.Next())
-				.Select(g => g);
-			this.gear = shuffled.ToList();
+				.ToList();
 		}
 		players = new List<AIPlayer>();
 		var i = 0;

@@ -41,10 +41,9 @@ public class LevelOutcomeModel
         {
             foreach (Dictionary<string, string> reward in rewards)
             {
-                Dictionary<string, string> current = reward;
-                if (current["rewardType"] == "PlayerUnlocked")
+                if (reward["rewardType"] == "PlayerUnlocked")
                 {
-                    string playerIdStr = current["playerId"];
+                    string playerIdStr = reward["playerId"];
                     int result = -1;
                     if (!int.TryParse(playerIdStr, out result)) return -1;
                     if (UserModel.me.gameState.purchasedPlayers.Find(x => x.playerId == result) != null) {

@@ -10,8 +10,7 @@ public class UnityAdsOps : IAdsOps {
 	/// </summary>
 	public void Init(){
 		Debug.Log (">>unityads init");
-		String gameId = null;
-			gameId = GlobalConfig.teamProps.adsGameIdAndroid;
+		String gameId = GlobalConfig.teamProps.adsGameIdAndroid;
 		if (Advertisement.isSupported && !Advertisement.isInitialized && !String.IsNullOrEmpty (gameId)) {
 			Advertisement.Initialize (gameId);
 		}
