@@ -52,7 +52,7 @@ public class GearTab : MonoBehaviour {
 		vLayout.Init().Then(() => {
 
 			foreach (var gear in gearItems) {
-				var itm = Prefabs.GetPooled("GearItem", new Vector3(0,0,0), Quaternion.identity);
+				var itm = Prefabs.GetPooled("GearItem", Vector3.zero, Quaternion.identity);
 				itm.SetActive(true);
 
 				var itemCtrl = itm.GetComponent<GearItemCtrl>();

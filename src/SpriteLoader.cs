@@ -24,7 +24,7 @@ public class SpriteLoader {
 
     void onImageLoaded(Texture2D tex) {
         try {
-            sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0, 0));
+            sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), Vector2.zero);
             onLoaded(sprite);
         } catch (Exception e) {
             Logger.LogError(e);

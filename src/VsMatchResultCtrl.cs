@@ -65,7 +65,7 @@ public class VsMatchResultCtrl : MonoBehaviour
         Sounds.PlayBg("Crowd");
         // The one-second delay matches the one-second pile and counter tweens above, so they
         // finish before the level loads.
-        LeanTween.delayedCall(base.gameObject, 1, () => { Nav.GoVsLevel(); });
+        LeanTween.delayedCall(gameObject, 1, () => { Nav.GoVsLevel(); });
 
     }
 
@@ -104,7 +104,7 @@ public class VsMatchResultCtrl : MonoBehaviour
                     goBtn.gameObject.SetActive(false);
                     cancelBtn.gameObject.SetActive(false);
                     stillHere = false;
-                    LeanTween.delayedCall(base.gameObject, 1, () => { Nav.GoVsLobby(); });
+                    LeanTween.delayedCall(gameObject, 1, () => { Nav.GoVsLobby(); });
                 }
             });
         }
@@ -296,7 +296,7 @@ public class VsMatchResultCtrl : MonoBehaviour
             // Only after the first match has been played: if the player does nothing for 30
             // seconds, the opponent shows a decline and the screen returns to the lobby.
             if (UserLocalState.Local.played1stMatch == true)
-                LeanTween.delayedCall(base.gameObject, 30, () =>
+                LeanTween.delayedCall(gameObject, 30, () =>
                 {
                     if (stillHere == true)
                     {
